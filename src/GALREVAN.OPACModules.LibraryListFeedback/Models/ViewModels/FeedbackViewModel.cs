@@ -1,0 +1,12 @@
+using GALREVAN.BaseService.Entities;
+using GALREVAN.Framework.MvcModules;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace GALREVAN.OPACModules.LibraryListFeedback.Models
+{
+    public class FeedbackViewModel : ModuleViewModel
+    {
+        public List<FeedbackEntity> Feedbacks { get; set; }
+    }
+}
