@@ -1,7 +1,6 @@
 using GALREVAN.BaseService.Entities;
 using GALREVAN.Framework.MvcModules;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 
 namespace GALREVAN.OPACModules.LibraryListFeedback.Models
 {
